@@ -16,6 +16,31 @@ namespace LanroRio.UserInterface
     /// </summary>
     public static class UIAssetManager
     {
+        /// <summary>
+        /// Keys of the core UI textures, in the order UIAssets.LoadHash registers them; they run
+        /// from 0 without a gap, as LoadContent requires.
+        /// </summary>
+        public enum CoreAssets
+        {
+            Splash1,
+            Splash2,
+            PlayButton,
+            PlayButton_O,
+            ExitButton,
+            ExitButton_O,
+            Gump2
+        }
+
+        /// <summary>
+        /// Keys of FontSystem.Fonts; General is 0.
+        /// </summary>
+        public enum Fonts
+        {
+            General,
+            General_Red,
+            Headline
+        }
+
         public class AssetData
         {
             private string _Name;

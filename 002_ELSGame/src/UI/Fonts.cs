@@ -54,15 +54,15 @@ namespace ELSGame.UI
             // Load the fonts with keys and the keys
             // are defined in the UIAssetManager...
             FontSystem.Fonts.Add((short)UIAssetManager.Fonts.General, 
-                new Font((short)SystemFonts.General, Microsoft.Xna.Framework.Graphics.Color.White));
+                new Font((short)SystemFonts.General, Microsoft.Xna.Framework.Color.White));
 
             // FontSystem.Fonts is keyed by UIAssetManager.Fonts. Each Font names its FontHash key,
             // so General and General_Red share one sprite font and differ only in color.
             FontSystem.Fonts.Add((short)UIAssetManager.Fonts.General_Red,
-                new Font((short)SystemFonts.General, Microsoft.Xna.Framework.Graphics.Color.Red));
+                new Font((short)SystemFonts.General, Microsoft.Xna.Framework.Color.Red));
 
             FontSystem.Fonts.Add((short)UIAssetManager.Fonts.Headline,
-                new Font((short)SystemFonts.Headline, Microsoft.Xna.Framework.Graphics.Color.Yellow));
+                new Font((short)SystemFonts.Headline, Microsoft.Xna.Framework.Color.Yellow));
         }
     }
 

@@ -3,9 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using LanroRio;
-using LanroRio.FileStructures;
 using LanroRio.UserInterface;
-using LanroRio.UserInterface.BuiltInUIElements;
 
 namespace ELSGame.UI
 {
