@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using LanroRio;
 using LanroRio.UserInterface;
-using ELSGame;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
