@@ -241,10 +241,9 @@ namespace LanroRio
             Point p = new Point(x, y);
             foreach (uint nu in _UI.UIElements.Stack)
             {
-                // Unlike left clicks, right clicks test the relative Area, not AdjustedArea, and
-                // skip elements without an asset. Children therefore match at their
-                // parent-relative coordinates.
-                if (_UI.UIElements[nu].AssetID >= 0 && _UI.UIElements[nu].Area.Contains(p))
+                // Like left clicks, right clicks test the absolute AdjustedArea, and skip elements
+                // without an asset.
+                if (_UI.UIElements[nu].AssetID >= 0 && _UI.UIElements[nu].AdjustedArea.Contains(p))
                 {
                     _UI.UIElements[nu].OnRightClick();
                     break;

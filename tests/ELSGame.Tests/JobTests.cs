@@ -174,6 +174,7 @@ namespace ELSGame.Tests
         {
             public int RightClicks;
             public Panel(LanroRio.UserInterface.UI ui) : base(ui, (short)UIAssetManager.CoreAssets.Gump2, 10, 10) { }
+            public Panel(LanroRio.UserInterface.UI ui, BaseUIElement parent) : base(ui, parent, 200, 4) { }
             public override void OnRightClick() { RightClicks++; }
         }
 
@@ -182,12 +183,21 @@ namespace ELSGame.Tests
         {
             Probe probe = Fresh(new Probe());
             Panel panel = new Panel(probe.UI);
+            Panel child = new Panel(probe.UI, panel);
+            panel.AddChild(child);
             probe.UI.AddGump(panel);
 
             Input.ParseMouse(Mouse(20, 30, false, true), probe);
             Input.ParseMouse(Mouse(20, 30, false, false), probe);
             Assert.Equal("right 20:30", probe.Last);
             Assert.Equal(1, panel.RightClicks);
+
+            // The child, drawn at 210,14 past the panel's right edge, is hit where it is drawn and
+            // not at its parent-relative place.
+            probe.OnRightClick(205, 8);
+            Assert.Equal(0, child.RightClicks);
+            probe.OnRightClick(460, 20);
+            Assert.Equal(1, child.RightClicks);
 
             Input.ParseMouse(Mouse(5, 6, true, false), probe);
             Input.ParseMouse(Mouse(5, 6, false, false), probe);

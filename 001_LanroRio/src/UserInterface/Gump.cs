@@ -33,9 +33,9 @@ namespace LanroRio.UserInterface
             Children.Add(el.ID);
             ChildrenToBuild.Add(el, (uint)el.ID);
 
-            // Tab stops keep insertion order, so the order of AddChild calls sets the focus order;
-            // the flag's value is not checked, so passing false still adds a stop.
-            TabStops.Add(el.ID);
+            // Tab stops keep insertion order, so the order of AddChild calls sets the focus order.
+            if (tabStop)
+                TabStops.Add(el.ID);
         }
 
         public void AddChild(BaseUIElement el,string uName)
@@ -49,7 +49,8 @@ namespace LanroRio.UserInterface
             Children.Add(el.ID);
             ChildrenToBuild.Add(el, (uint)el.ID,uName);
 
-            TabStops.Add(el.ID);
+            if (tabStop)
+                TabStops.Add(el.ID);
         }
 
         public override void Draw(SpriteBatch batch)

@@ -221,8 +221,10 @@ namespace LanroRio.UserInterface
 
         private void OnActiveElementChange()
         {
-            // Changing focus resets the newly focused element's tab position to its first stop.
-            _UIElements[ActiveElement].CurrentTabStop = 0;
+            // Changing focus resets the newly focused element's tab position to its first stop;
+            // with no focus (0) or an unregistered hash there is nothing to reset.
+            if (_UIElements.Contains(ActiveElement))
+                _UIElements[ActiveElement].CurrentTabStop = 0;
         }
 
         internal void OnPressDown(object o)
