@@ -209,19 +209,19 @@ namespace LanroRio
         {
             Point p = new Point(x, y);
 
-            foreach (uint nu in _UI.UIElements.Stack)
+            foreach (uint serial in _UI.UIElements.Stack)
             {
-                if (_UI.UIElements[nu].AdjustedArea.Contains(p))
+                if (_UI.UIElements[serial].AdjustedArea.Contains(p))
                 {
                     // A child consumes the click only if its OnLeftClick returns true. Otherwise,
                     // or when no child contains the point, the click falls back to the parent
                     // element. Only the first child containing the point is tried.
-                    if (_UI.UIElements[nu].Children == null || _UI.UIElements[nu].Children.Count < 1)     // If UIElement does not have children
-                        _UI.UIElements[nu].OnLeftClick();
+                    if (_UI.UIElements[serial].Children == null || _UI.UIElements[serial].Children.Count < 1)     // If UIElement does not have children
+                        _UI.UIElements[serial].OnLeftClick();
                     else
                     {                                                       // If The UIElement has children
                         bool success = false;
-                        foreach (UIHashCode hc in _UI.UIElements[nu].Children)
+                        foreach (UIHashCode hc in _UI.UIElements[serial].Children)
                         {
                             if (_UI.UIElements[hc].AdjustedArea.Contains(p))
                             {
@@ -230,7 +230,7 @@ namespace LanroRio
                             }
                         }
                         if (!success)
-                            _UI.UIElements[nu].OnLeftClick();
+                            _UI.UIElements[serial].OnLeftClick();
                     }
                     break;
                 }
@@ -239,13 +239,13 @@ namespace LanroRio
         public virtual void OnRightClick(int x, int y)
         {
             Point p = new Point(x, y);
-            foreach (uint nu in _UI.UIElements.Stack)
+            foreach (uint serial in _UI.UIElements.Stack)
             {
                 // Like left clicks, right clicks test the absolute AdjustedArea, and skip elements
                 // without an asset.
-                if (_UI.UIElements[nu].AssetID >= 0 && _UI.UIElements[nu].AdjustedArea.Contains(p))
+                if (_UI.UIElements[serial].AssetID >= 0 && _UI.UIElements[serial].AdjustedArea.Contains(p))
                 {
-                    _UI.UIElements[nu].OnRightClick();
+                    _UI.UIElements[serial].OnRightClick();
                     break;
                 }
             }

@@ -25,13 +25,13 @@ namespace LanroRio.UserInterface
             // The ID goes into Children now, while the element itself waits in ChildrenToBuild
             // until it is built.
             Children.Add(el.ID);
-            ChildrenToBuild.Add(el, (uint)el.ID);
+            ChildrenToBuild.Add(el, el.ID);
         }
 
         public void AddChild(BaseUIElement el,bool tabStop)
         {
             Children.Add(el.ID);
-            ChildrenToBuild.Add(el, (uint)el.ID);
+            ChildrenToBuild.Add(el, el.ID);
 
             // Tab stops keep insertion order, so the order of AddChild calls sets the focus order.
             if (tabStop)
@@ -41,13 +41,13 @@ namespace LanroRio.UserInterface
         public void AddChild(BaseUIElement el,string uName)
         {
             Children.Add(el.ID);
-            ChildrenToBuild.Add(el, (uint)el.ID,uName);
+            ChildrenToBuild.Add(el, el.ID,uName);
         }
 
         public void AddChild(BaseUIElement el,string uName,bool tabStop)
         {
             Children.Add(el.ID);
-            ChildrenToBuild.Add(el, (uint)el.ID,uName);
+            ChildrenToBuild.Add(el, el.ID,uName);
 
             if (tabStop)
                 TabStops.Add(el.ID);

@@ -97,7 +97,7 @@ namespace LanroRio.UserInterface
         {
         }
 
-        internal static void ParseKeys(KeyboardState ms, GameScreen gs)
+        internal static void ParseKeys(KeyboardState ks, GameScreen gs)
         {
             if (KeyInfo == null)
             {
@@ -124,7 +124,7 @@ namespace LanroRio.UserInterface
             }
 
             // Only the Down arrow produces events; the other entries keep default state.
-            if (ms.IsKeyDown(Keys.Down))
+            if (ks.IsKeyDown(Keys.Down))
             {
                 // Fires once on the transition to pressed, not on every frame the key is held.
                 if (KeyInfo[KeyboardButtons.Down].IsPressed == false)

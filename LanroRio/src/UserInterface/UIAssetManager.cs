@@ -90,7 +90,6 @@ namespace LanroRio.UserInterface
         {
             // After this call UIAssetHash is null, so Initialize must run again before any asset
             // is registered or LoadContent is called.
-            _UIAssetHash = new Dictionary<short, AssetData>();
             _UIAssetHash = null;
         }
         #endregion

@@ -13,10 +13,10 @@ namespace LanroRio.Utility
     {
         private Dictionary<uint, T> _HashDictionary;
         private Stack<uint> _StackedSerials;
-        private Dictionary<string, uint> _XRef;
-        private Dictionary<uint, string> _XRef2;
+        private Dictionary<string, uint> _SerialByName;
+        private Dictionary<uint, string> _NameBySerial;
 
-        public ComboList() { _StackedSerials = new Stack<uint>(); _HashDictionary = new Dictionary<uint, T>(); _XRef = new Dictionary<string, uint>(); _XRef2 = new Dictionary<uint, string>(); }
+        public ComboList() { _StackedSerials = new Stack<uint>(); _HashDictionary = new Dictionary<uint, T>(); _SerialByName = new Dictionary<string, uint>(); _NameBySerial = new Dictionary<uint, string>(); }
 
         /// <summary>
         /// After this, every member call throws NullReferenceException.
@@ -25,26 +25,25 @@ namespace LanroRio.Utility
         {
             this._StackedSerials = null;
             this._HashDictionary = null;
-            this._XRef = null;
-            this._XRef2 = null;
+            this._SerialByName = null;
+            this._NameBySerial = null;
         }
 
         /// <summary>
         /// Stack enumerates top first, so StackReverse lists back to front.
         /// </summary>
-        public List<uint> StackReverse { get { List<uint> list = _StackedSerials.Reverse().ToList(); return list; } }
-        public List<uint> Stack { get { List<uint> list = _StackedSerials.ToList(); return list; } }
+        public List<uint> StackReverse { get { return _StackedSerials.Reverse().ToList(); } }
+        public List<uint> Stack { get { return _StackedSerials.ToList(); } }
 
         public uint Add(T obj, uint serial, string uname)
         {
-            uint value;
             // A name already in use leaves everything unchanged and returns 0.
-            if (this._XRef.TryGetValue(uname, out value)) return 0;
+            if (this._SerialByName.ContainsKey(uname)) return 0;
 
             _StackedSerials.Push(serial);
             _HashDictionary.Add(serial, obj);
-            _XRef2.Add(serial, uname);
-            _XRef.Add(uname, serial);
+            _NameBySerial.Add(serial, uname);
+            _SerialByName.Add(uname, serial);
 
             return serial;
         }
@@ -55,13 +54,12 @@ namespace LanroRio.Utility
         /// </summary>
         public uint Add(T obj, uint serial)
         {
-            uint value;
-            if (this._XRef.TryGetValue(serial.ToString(), out value)) return 0;
+            if (this._SerialByName.ContainsKey(serial.ToString())) return 0;
 
             _StackedSerials.Push(serial);
             _HashDictionary.Add(serial, obj);
-            _XRef2.Add(serial, serial.ToString());
-            _XRef.Add(serial.ToString(), serial);
+            _NameBySerial.Add(serial, serial.ToString());
+            _SerialByName.Add(serial.ToString(), serial);
 
             return serial;
         }
@@ -73,35 +71,34 @@ namespace LanroRio.Utility
             bool inOrder = true;
 
             _HashDictionary.Remove(serial);
-            _XRef.Remove(_XRef2[serial]);
-            _XRef2.Remove(serial);
+            _SerialByName.Remove(_NameBySerial[serial]);
+            _NameBySerial.Remove(serial);
 
-            Stack<uint> temp = new Stack<uint>();
+            Stack<uint> kept = new Stack<uint>();
             // Copying a Stack reverses it: top-first [A,B,C] becomes top C, so popping visits the
             // back first.
-            Stack<uint> temp2 = new Stack<uint>(_StackedSerials);
-            temp2.Reverse();
+            Stack<uint> backFirst = new Stack<uint>(_StackedSerials);
 
-            uint temp3;
-            int c = temp2.Count;
-            for (int i = 0; i < c; i++)
+            uint current;
+            int count = backFirst.Count;
+            for (int i = 0; i < count; i++)
             {
-                temp3 = temp2.Peek();
-                if (temp3 == serial)
+                current = backFirst.Peek();
+                if (current == serial)
                 {
-                    temp2.Pop();
+                    backFirst.Pop();
                     inOrder = true;
                 }
                 else
                 {
                     inOrder = false;
-                    temp.Push(temp2.Pop());
+                    kept.Push(backFirst.Pop());
                 }
             }
 
-            // temp holds the survivors with the original top on top; reversing before the copy
+            // kept holds the survivors with the original top on top; reversing before the copy
             // keeps that order.
-            _StackedSerials = new Stack<uint>(temp.Reverse());
+            _StackedSerials = new Stack<uint>(kept.Reverse());
 
             return inOrder;
         }
@@ -109,35 +106,34 @@ namespace LanroRio.Utility
         public bool Remove(string name)
         {
             // An unregistered name throws KeyNotFoundException here rather than returning false.
-            if (!_HashDictionary.ContainsKey(_XRef[name])) return false;
+            if (!_HashDictionary.ContainsKey(_SerialByName[name])) return false;
 
             bool inOrder = true;
-            uint refNum = _XRef[name];
+            uint serial = _SerialByName[name];
 
-            _HashDictionary.Remove(_XRef[name]);
-            _XRef2.Remove(_XRef[name]);
-            _XRef.Remove(name);
+            _HashDictionary.Remove(_SerialByName[name]);
+            _NameBySerial.Remove(_SerialByName[name]);
+            _SerialByName.Remove(name);
 
-            Stack<uint> temp = new Stack<uint>();
-            Stack<uint> temp2 = new Stack<uint>(_StackedSerials);
-            temp2.Reverse();
+            Stack<uint> kept = new Stack<uint>();
+            Stack<uint> backFirst = new Stack<uint>(_StackedSerials);
 
-            int c = temp2.Count;
-            uint temp3;
-            for (int i = 0; i < c; i++)
+            int count = backFirst.Count;
+            uint current;
+            for (int i = 0; i < count; i++)
             {
-                temp3 = temp2.Peek();
-                if (temp3 == refNum)
+                current = backFirst.Peek();
+                if (current == serial)
                 {
-                    temp2.Pop();
+                    backFirst.Pop();
                 }
                 else
                 {
                     inOrder = false;
-                    temp.Push(temp2.Pop());
+                    kept.Push(backFirst.Pop());
                 }
             }
-            _StackedSerials = new Stack<uint>(temp.Reverse());
+            _StackedSerials = new Stack<uint>(kept.Reverse());
 
             return inOrder;
         }
@@ -147,32 +143,30 @@ namespace LanroRio.Utility
             // Peek throws InvalidOperationException when the collection is empty.
             if (_StackedSerials.Peek() == serial) return;
 
-            Stack<uint> temp = new Stack<uint>();
-            Stack<uint> temp2 = new Stack<uint>(_StackedSerials);
-
-            temp2.Reverse();
+            Stack<uint> kept = new Stack<uint>();
+            Stack<uint> backFirst = new Stack<uint>(_StackedSerials);
 
             uint value = 0;
-            int c = temp2.Count;
-            uint temp3;
-            for (int i = 0; i < c; i++)
+            int count = backFirst.Count;
+            uint current;
+            for (int i = 0; i < count; i++)
             {
-                temp3 = temp2.Peek();
-                if (temp3 == serial)
+                current = backFirst.Peek();
+                if (current == serial)
                 {
-                    value = temp2.Pop();
+                    value = backFirst.Pop();
                 }
                 else
                 {
-                    temp.Push(temp2.Pop());
+                    kept.Push(backFirst.Pop());
                 }
             }
 
-            _StackedSerials = new Stack<uint>(temp.Reverse());
+            _StackedSerials = new Stack<uint>(kept.Reverse());
             _StackedSerials.Push(value);
         }
 
-        public bool Contains(uint serial) { T value; return _HashDictionary.TryGetValue(serial, out value); }
+        public bool Contains(uint serial) { return _HashDictionary.ContainsKey(serial); }
 
         public T Get(uint serial)
         {
@@ -184,13 +178,13 @@ namespace LanroRio.Utility
         {
             T value = default(T);
             // An unknown name throws inside the try and yields default(T).
-            try { _HashDictionary.TryGetValue(_XRef[s], out value); }
+            try { _HashDictionary.TryGetValue(_SerialByName[s], out value); }
             catch { }
             return value;
 
         }
 
-        public string XRefbyID(uint serial) { return _XRef2[serial]; }
+        public string XRefbyID(uint serial) { return _NameBySerial[serial]; }
 
         public T this[uint i] { get { return Get(i); } }
 
