@@ -22,15 +22,15 @@ namespace ELSGame.UI
     }
 
     /// <summary>
-    /// This class helps load the sprite fond and FOND objects that
+    /// This class helps load the sprite font and Font objects that
     /// are used in the interface. I suppose you could have lots
     /// of sprite fonts at different resolutions so you 
     /// could use different sizes. If so, would be addressed through
-    /// the hash tabe keys. Here we load the FondHash to associate
-    /// a key to the sprite fond and then the FondSystem.
+    /// the hash table keys. Here we load the FontHash to associate
+    /// a key to the sprite font and then the FontSystem.
     /// Font array maps the assigned key attribute of the
-    /// font to a FontHash key to load the sprite fond to
-    /// the fond.
+    /// font to a FontHash key to load the sprite font to
+    /// the font.
     /// </summary>
     public static class Fonts
     {

@@ -20,7 +20,7 @@ namespace ELSGame.UI
         public class IntroSplash1 : GameScreen
         {
             public IntroSplash1()
-                : base(0, TimeSpan.FromSeconds(5))
+                : base((short)UIAssetManager.CoreAssets.Splash1, TimeSpan.FromSeconds(5))
             { }
 
             public override void Dispose()
@@ -45,7 +45,7 @@ namespace ELSGame.UI
         public class MainMenu : GameScreen
         {
             public MainMenu()
-                : base(1)
+                : base((short)UIAssetManager.CoreAssets.Splash2)
             {
                 // A null parent makes this gump top level at the interface origin.
                 Gump g = new Gump(UI, null, 0, 0);
@@ -53,7 +53,7 @@ namespace ELSGame.UI
 
                 // The label's parent is g, so its 100, 100 position is taken relative to that
                 // gump, which must already be created.
-                UI.AddGump(new Label(UI, g, 100, 100, "This...", FontSystem.Fonts[0]));
+                UI.AddGump(new Label(UI, g, 100, 100, "This...", FontSystem.Fonts[(short)UIAssetManager.Fonts.General]));
             }
 
             public override void Dispose()

@@ -21,7 +21,7 @@ namespace ELSGame.UI
         /// with the play and exit buttons on it and a label in the corner.
         /// </summary>
         public MainMenu()
-            : base((short)1)
+            : base((short)UIAssetManager.CoreAssets.Splash2)
         {
             Gump MenuGump = new Gump(this.UI, (short)UIAssetManager.CoreAssets.Gump2, 0, 250);
 
@@ -37,7 +37,7 @@ namespace ELSGame.UI
 
             // FontSystem.Fonts is filled by Fonts.Load in LoadGameContent, which must have run
             // before any MainMenu is built.
-            Label TestLabel1 = new Label(this.UI, 5, 5, "", FontSystem.Fonts[(short)SystemFonts.General]);
+            Label TestLabel1 = new Label(this.UI, 5, 5, "", FontSystem.Fonts[(short)UIAssetManager.Fonts.General]);
 
             // "Menu" and "Label1" are the keys looked up below and in OnLeftClick. Renaming one
             // means renaming every lookup.

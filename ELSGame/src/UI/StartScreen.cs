@@ -18,7 +18,7 @@ namespace ELSGame.UI
         /// assets to load. We are showing splash screen for 4 seconds..
         /// </summary>
         public StartScreen()
-            : base((short)0, TimeSpan.FromSeconds(4))
+            : base((short)UIAssetManager.CoreAssets.Splash1, TimeSpan.FromSeconds(4))
         {
         }
 
