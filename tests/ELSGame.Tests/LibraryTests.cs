@@ -9,7 +9,7 @@ using Xunit;
 namespace LanroRio.Tests
 {
     /// <summary>
-    /// The rules of the library (JOBS.md 9 to 14) that the program's jobs rest on.
+    /// The rules of the library that the program rests on.
     /// </summary>
     public class LibraryTests : ELSGame.Tests.GameTest
     {

@@ -11,13 +11,13 @@ using Xunit;
 namespace ELSGame.Tests
 {
     /// <summary>
-    /// One test a job of the program (JOBS.md 1 to 8), through the real game.
+    /// One test for each thing the program does, through the real game.
     /// </summary>
-    public class JobTests : GameTest
+    public class ProgramTests : GameTest
     {
         private readonly GameFixture _Fixture;
 
-        public JobTests(GameFixture fixture) : base(fixture)
+        public ProgramTests(GameFixture fixture) : base(fixture)
         {
             _Fixture = fixture;
         }
